@@ -30,11 +30,12 @@ public class AudioManager : MonoBehaviour
             moanCount++;
             return(moan[0]);
         }else{
+            AudioClip current = moan[moanCount];
             moanCount++;
             if(moanCount == moan.Length){
                 moanCount = 0;
             }
-            return(moan[moanCount]);
+            return(current);
         }
         
     }
