@@ -26,21 +26,17 @@ public static class Scene
         GameObject[] workVideos = Enumerable.Range(0, 3).Select(i => Picture("workVideo" + i, prefabs)).ToArray();
         GameObject[] otherVideos = new[] { "logo", "dayIntro", "loginScreen" }.Select(name => Picture(name, prefabs)).ToArray();
         GameObject[] funVideos = Enumerable.Range(0, 8).Select(i => Picture("funVideo" + i, prefabs)).ToArray();
-        GameObject email = New("email", prefabs);
-        Add<BoxCollider2D>(email);
-        Add<emailObject>(email);
+        GameObject email = Clickable<emailObject>("email", prefabs).gameObject;
         New("green", email);
         New("red", email);
         Text("Subject", email);
         Text("text", email);
-        GameObject emailContent = New("emailContent", prefabs);
-        Add<BoxCollider2D>(emailContent);
-        Add<emailContentObject>(emailContent);
+        GameObject emailContent = Clickable<emailContentObject>("emailContent", prefabs).gameObject;
         Text("subjectText", emailContent);
         Text("contentText", emailContent);
-        GameObject zeyaWindow = New("zeyaWindow", prefabs);
-        Add<BoxCollider2D>(zeyaWindow);
-        Set(Add<zeyaVideoWin>(zeyaWindow), "equipped", New("equipped", zeyaWindow), "winInfo", New("winInfo", zeyaWindow),
+        zeyaVideoWin window = Clickable<zeyaVideoWin>("zeyaWindow", prefabs);
+        GameObject zeyaWindow = window.gameObject;
+        Set(window, "equipped", New("equipped", zeyaWindow), "winInfo", New("winInfo", zeyaWindow),
             "buyAndUse", Text("buyAndUse", zeyaWindow), "price", Text("price", zeyaWindow), "currentTitle", Text("videoTitle", zeyaWindow),
             "imageWp", Add<SpriteRenderer>(New("image", zeyaWindow)), "imagesWp", Sprites("video", 8),
             "heartStat", Children("heart", 3, zeyaWindow), "pintolStat", Children("pintol", 3, zeyaWindow));
@@ -74,9 +70,7 @@ public static class Scene
         GameObject title = New("title");
         Animator titleAnimator = Add<Animator>(title);
         Add<loginUI>(title);
-        GameObject login = New("login", title);
-        Add<BoxCollider2D>(login);
-        loginCall loginScript = Add<loginCall>(login);
+        loginCall loginScript = Clickable<loginCall>("login", title);
         Animator helpAnimator = Button<buttonCall>("helpButton"), creditAnimator = Button<creditCall>("creditButton");
         Button<helpLogic>("helpWindow");
         Button<creditLogic>("creditWindow");
@@ -84,16 +78,12 @@ public static class Scene
         Add<SpriteRenderer>(wallpaper);
         Set(loginScript, "wallpaper", Add<Animator>(wallpaper));
         Animator tatakan = Add<Animator>(New("tatakan"));
-        GameObject emailIcon = New("emailIcon");
-        Add<BoxCollider2D>(emailIcon);
-        Add<callEmail>(emailIcon);
+        GameObject emailIcon = Clickable<callEmail>("emailIcon").gameObject;
         GameObject playIcon = New("playIcon");
         Add<SpriteRenderer>(playIcon);
         Add<BoxCollider2D>(playIcon);
         Add<playGame>(playIcon).icons = Sprites("play", 4);
-        GameObject zeyaIcon = New("zeyaIcon");
-        Add<BoxCollider2D>(zeyaIcon);
-        Add<zeyaBut>(zeyaIcon);
+        GameObject zeyaIcon = Clickable<zeyaBut>("zeyaIcon").gameObject;
         uiManager.parentEmailUI = New("emailList");
         uiManager.emailContentParent = New("emailContentParent");
         uiManager.emailArrows = New("emailArrows");
@@ -101,17 +91,11 @@ public static class Scene
         Add<BoxCollider2D>(upEmail);
         Audio(upEmail, "tetot");
         Add<upEmailBut>(upEmail);
-        GameObject downEmail = New("downEmail", uiManager.emailArrows);
-        Add<BoxCollider2D>(downEmail);
-        Add<downEmailBut>(downEmail);
-        GameObject guardian = New("emailGuardian");
-        Add<BoxCollider2D>(guardian);
-        Add<emailGuardian>(guardian);
+        Clickable<downEmailBut>("downEmail", uiManager.emailArrows);
+        Clickable<emailGuardian>("emailGuardian");
         uiManager.moneyBalance = Text("moneyBalance");
         uiManager.zeyaItems = New("zeyaItems");
-        GameObject zeyaLeft = New("zeyaLeft", uiManager.zeyaItems);
-        Add<BoxCollider2D>(zeyaLeft);
-        Add<zeyaArrowLeft>(zeyaLeft);
+        Clickable<zeyaArrowLeft>("zeyaLeft", uiManager.zeyaItems);
         GameObject zeyaRight = New("zeyaRight", uiManager.zeyaItems);
         Add<BoxCollider2D>(zeyaRight);
         Add<AudioSource>(zeyaRight);
@@ -130,12 +114,8 @@ public static class Scene
         GameObject spawnLeft = New("spawnLeft", Add<Animator>(New("walkerLeft")).gameObject);
         Set(peopleManager, "People", people, "angryPeople", angryPeople, "charShownPoint", spawnRight, "charShownPointLeft", spawnLeft,
             "angryPoint", New("angryPoint"), "angryPointLeft", New("angryPointLeft"));
-        GameObject lostCheck = New("lostCheck");
-        Add<BoxCollider2D>(lostCheck);
-        Add<lostCheck>(lostCheck);
-        GameObject spawnStopper = New("spawnStopper");
-        Add<BoxCollider2D>(spawnStopper);
-        Add<spawnStopper>(spawnStopper);
+        Clickable<lostCheck>("lostCheck");
+        Clickable<spawnStopper>("spawnStopper");
         Add<AudioManager>(New("AudioManager")).moan = Clips("moan", 3);
         GameObject funScale = New("funScale");
         Add<SpriteRenderer>(funScale).material.SetVector("_Clipping", new Vector4(-3.91f, -3.75f, -2.23f, -0.32f));
@@ -245,6 +225,14 @@ public static class Scene
         AudioSource source = Add<AudioSource>(obj);
         source.clip = Clip(clip);
         return source;
+    }
+
+    // An object with a collider and the script T.
+    private static T Clickable<T>(string name, GameObject parent = null) where T : MonoBehaviour, new()
+    {
+        GameObject obj = New(name, parent);
+        Add<BoxCollider2D>(obj);
+        return Add<T>(obj);
     }
 
     // An object with an Animator, a collider and the script T.

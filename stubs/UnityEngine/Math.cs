@@ -63,10 +63,10 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z)
         {
             double h = Math.PI / 360;
-            Quaternion about(double angle, int axis) => new Quaternion(
+            Quaternion About(double angle, int axis) => new Quaternion(
                 axis == 0 ? (float)Math.Sin(angle * h) : 0, axis == 1 ? (float)Math.Sin(angle * h) : 0,
                 axis == 2 ? (float)Math.Sin(angle * h) : 0, (float)Math.Cos(angle * h));
-            return about(y, 1) * about(x, 0) * about(z, 2);
+            return About(y, 1) * About(x, 0) * About(z, 2);
         }
 
         public Vector3 eulerAngles
@@ -77,8 +77,8 @@ namespace UnityEngine
                 double ax = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
                 double ay = Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
                 double az = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
-                float turn(double angle) => (float)((angle * degrees + 360) % 360);
-                return new Vector3(turn(ax), turn(ay), turn(az));
+                float Turn(double angle) => (float)((angle * degrees + 360) % 360);
+                return new Vector3(Turn(ax), Turn(ay), Turn(az));
             }
         }
     }
