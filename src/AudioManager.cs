@@ -23,11 +23,14 @@ public class AudioManager : MonoBehaviour
 
     /// <summary>
     /// Cycles through the clips, wrapping to 0 at the end. With three clips the sequence is 0, 1,
-    /// 2, 0, 1, 2, and the count at 0 always returns clip 0.
+    /// 2, 0, 1, 2, and the count at 0 always returns clip 0; a single clip repeats.
     /// </summary>
     public AudioClip theMoan(){
         if(moanCount == 0){
             moanCount++;
+            if(moanCount == moan.Length){
+                moanCount = 0;
+            }
             return(moan[0]);
         }else{
             AudioClip current = moan[moanCount];

@@ -185,9 +185,8 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        // This check runs every frame, not only during play, so it keeps resetting state for as
-        // long as percentage stays at or below 0. Here percentage is set to 0, while the caught
-        // branch resets it to 100.
+        // This check runs every frame, not only during play; like the caught branch, it resets
+        // percentage to 100, so it runs once.
         if (funScale.that.percentage <= 0 || funScale.that.currentScale <= -2.23f)
         {
             emailGameOver.that.showGameOverEmail();
@@ -218,7 +217,7 @@ public class GameManager : MonoBehaviour
             gameVid.funHour = 0;
             gameVid.workHour = 0;
             heartVal = 0;
-            funScale.that.percentage = 0;
+            funScale.that.percentage = 100;
         }
 
         funMeterText.text = funMeterVal.ToString();

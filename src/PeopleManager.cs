@@ -118,6 +118,7 @@ public class PeopleManager : MonoBehaviour
         if(currentPeople != null && showAngry){
             currentAngry = currentPeople.transform.position;
             destroyPeople();
+            spawnFlag = false;
             // id was set by shownPeople, so angryPeople needs the same three indices as People.
             currentPeople = Instantiate(angryPeople[id], currentAngry, Quaternion.identity);
             currentPeople.transform.position = currentAngry;

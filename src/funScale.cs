@@ -43,7 +43,7 @@ public class funScale : MonoBehaviour
         // Fills until the clip value reaches -0.32; with modifier -1 it actually drains.
         if(startIncrease && currentScale < -0.32f){
             GetComponent<SpriteRenderer>().material.SetVector("_Clipping", new Vector4(-3.91f,-3.75f,-2.23f,currentScale+=(0.0255f*Time.deltaTime * modifier)));
-            percentage += Mathf.Lerp(0,100,((1f*Time.deltaTime)/72f)*modifier);
+            percentage += Mathf.Lerp(0,100,((1f*Time.deltaTime)/72f))*modifier;
             GameManager.that.funMeterVal = (int)Mathf.Floor(percentage);
         }
     }

@@ -28,11 +28,11 @@ public class heartLogic : MonoBehaviour
     }
 
     /// <summary>
-    /// The fun bonus applies once per heart, but each click still starts the click coroutine.
+    /// The fun bonus and the click coroutine apply once per heart.
     /// </summary>
     void OnMouseUpAsButton(){
-        StartCoroutine(heartClicked());
         if(!oneClickHeart){
+            StartCoroutine(heartClicked());
             funScale.that.addByHeart();
             oneClickHeart = true;
         }

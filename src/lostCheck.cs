@@ -18,7 +18,7 @@ public class lostCheck : MonoBehaviour
     }
 
     /// <summary>
-    /// Only an orang sets the flag, but leaving by any collider clears it.
+    /// Only an orang sets the flag, and only an orang leaving clears it.
     /// </summary>
     void OnTriggerEnter2D (Collider2D other) {
         if(other.GetComponent<orang>() != null){
@@ -28,6 +28,8 @@ public class lostCheck : MonoBehaviour
     }
 
     void OnTriggerExit2D (Collider2D other) {
-       isCollidding = false;
+        if(other.GetComponent<orang>() != null){
+            isCollidding = false;
+        }
     }
 }

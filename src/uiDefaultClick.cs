@@ -13,7 +13,10 @@ public class uiDefaultClick : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Calls PlayOneShot every frame, so the clip is started again on each frame.
+        
+    }
+
+    void OnMouseUpAsButton(){
         GetComponent<AudioSource>().PlayOneShot(aDefClip);
     }
 }

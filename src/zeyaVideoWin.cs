@@ -20,7 +20,7 @@ public class zeyaVideoWin : MonoBehaviour
     /// <summary>
     /// Titles are indexed by video id; prices and stats hold eight entries, so ids run 0 to 7.
     /// </summary>
-    private string[] vidTitle = new string[9] { "Ebony & Ivory", "Good Pizza", "Shades of Love","Good Pizza", "Octo Attack!", "Dark Love", "Lustful Hotel", "News Flood", "Sexcies"};
+    private string[] vidTitle = new string[8] { "Ebony & Ivory", "Good Pizza", "Shades of Love", "Octo Attack!", "Dark Love", "Lustful Hotel", "News Flood", "Sexcies"};
     private int[] vidPrice = new int[8] { 31, 31, 248, 500, 500, 600, 700, 800 };
     /// <summary>
     /// Each entry picks which of the three heart icons shows, 0 to 2; copied to GameManager

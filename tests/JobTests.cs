@@ -127,7 +127,7 @@ public class JobTests : Play
         Assert.Equal("video0", Sprite("image"));
         Assert.Equal("Good Pizza", Text("videoTitle#1"));
         for (int page = 0; page < 6; page++) Run("click zeyaRight");
-        Assert.Equal(new[] { "Lustful Hotel", "News Flood", "800" }, new[] { Text("videoTitle"), Text("videoTitle#1"), Text("price#1") });
+        Assert.Equal(new[] { "News Flood", "Sexcies", "800" }, new[] { Text("videoTitle"), Text("videoTitle#1"), Text("price#1") });
         Assert.Contains("sound: tetot", Run("click zeyaRight"));
         for (int page = 0; page < 6; page++) Run("click zeyaLeft");
         Assert.Equal("Ebony & Ivory", Text("videoTitle"));
@@ -242,6 +242,8 @@ public class JobTests : Play
         Assert.Equal(new[] { "0", "0", "0" }, new[] { Text("funMeter"), Text("funTime"), Text("heartCount") });
         Run("wait 1.5");
         Assert.Equal(3.25f, Get<Camera>("camera").orthographicSize);
+        Run("wait 30");
+        Assert.False(Flag("walkerRight", "isSpawning") || Flag("walkerLeft", "isSpawning"));
     }
 
     [Fact]
@@ -254,6 +256,7 @@ public class JobTests : Play
         Assert.True(Active("emailGameOver"));
         Assert.Equal("Developer Notes....", Text("subject"));
         Assert.Equal(1, Count(alarms, "sound: alarm"));
+        Assert.DoesNotContain("destroying", Run("wait 1"));
     }
 
     [Fact]

@@ -61,7 +61,7 @@ public class RuleTests : Play
         GameManager.that.pintolMod = pintolMod;
         float meter = funScale.that.percentage, clip = Clip();
         Run("right", "wait 4.98");
-        Assert.InRange(funScale.that.percentage - meter, 100 / 72f * 5 * System.Math.Max(modifier, 0) - 0.01, 100 / 72f * 5 * System.Math.Max(modifier, 0) + 0.01);
+        Assert.InRange(funScale.that.percentage - meter, 100 / 72f * 5 * modifier - 0.01, 100 / 72f * 5 * modifier + 0.01);
         Assert.InRange(Clip() - clip, 0.0255 * 5 * modifier - 0.001, 0.0255 * 5 * modifier + 0.001);
     }
 
