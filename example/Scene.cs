@@ -155,10 +155,7 @@ public static class Scene
         Audio(trophy, "trophySound");
         Add<BoxCollider2D>(trophy);
         Add<trophyLogic>(trophy).trophysAnim = New("trophyAnim", null, false);
-        GameObject blade = New("blade");
-        Add<Animator>(blade);
-        Add<BoxCollider2D>(blade);
-        Add<bladeFallDown>(blade);
+        Button<bladeFallDown>("blade");
         GameObject desktopIcon = New("desktopIcon");
         Audio(desktopIcon, "clicked");
         Add<BoxCollider2D>(desktopIcon);
