@@ -213,7 +213,8 @@ public class GameManager : MonoBehaviour
             clockTimer.that.resetTime();
 
             funMeterVal = 0;
-
+            gameVid.funTimer = 0;
+            gameVid.workTimer = 0;
             gameVid.funHour = 0;
             gameVid.workHour = 0;
             heartVal = 0;

@@ -260,6 +260,19 @@ public class JobTests : Play
     }
 
     [Fact]
+    public void FunWatchedBeforeTheMeterEmptiesIsNotPaidAgain()
+    {
+        LogIn();
+        Rich();
+        Run("click zeyaIcon", "click zeyaWindow(Clone)", "click zeyaWindow(Clone)#1", "click zeyaWindow(Clone)#1", "click playIcon", "wait 18", "right", "wait 40");
+        Assert.True(Active("emailGameOver"));
+        Run("click emailGameOver", "wait 0.5");
+        LogIn();
+        Run("click zeyaIcon", "click zeyaWindow(Clone)", "click playIcon", "wait 18", "right", "wait 55");
+        Assert.Equal(new[] { "6", "2", "186" }, new[] { Text("funTime2"), Text("workTime"), Text("result") });
+    }
+
+    [Fact]
     public void GameOverEmailReplaysTheDayWithoutTheLogo()
     {
         LogIn();
