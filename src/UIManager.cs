@@ -193,7 +193,7 @@ public class UIManager : MonoBehaviour
         parentEmailUI.SetActive(false);
         getMenuComp(0).SetBool("isTatakanIn", false);
 
-        emailContent = Instantiate(emailContentSource, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        emailContent = Instantiate(emailContentSource, new Vector3(0, 0, -1), Quaternion.identity);
 
         // Parent first so the local position and scale below are relative to emailContentParent.
         emailContent.transform.parent = emailContentParent.transform;
@@ -220,7 +220,7 @@ public class UIManager : MonoBehaviour
         // a newer level already sits above.
         if (position == 0.67f)
         {
-            test[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+            test[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
             test[5].transform.parent = parentEmailUI.transform;
             test[5].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
             test[5].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -234,7 +234,7 @@ public class UIManager : MonoBehaviour
         else
         {
             position -= 0.43f;
-            test[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+            test[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
             test[5].transform.parent = parentEmailUI.transform;
             test[5].transform.localPosition = new Vector3(-0.16f, position, -1f);
             test[5].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -245,7 +245,7 @@ public class UIManager : MonoBehaviour
 
         }
         position -= 0.43f;
-        test[6] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        test[6] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
         test[6].transform.parent = parentEmailUI.transform;
         test[6].transform.localPosition = new Vector3(-0.16f, position, -1f);
         test[6].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -264,7 +264,7 @@ public class UIManager : MonoBehaviour
     {
         if (position == 0.67f)
         {
-            test[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+            test[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
             test[3].transform.parent = parentEmailUI.transform;
             test[3].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
             test[3].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -277,7 +277,7 @@ public class UIManager : MonoBehaviour
         }
         else {
             position -= 0.43f;
-            test[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+            test[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
             test[3].transform.parent = parentEmailUI.transform;
             test[3].transform.localPosition = new Vector3(-0.16f, position, -1f);
             test[3].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -288,7 +288,7 @@ public class UIManager : MonoBehaviour
         }
 
         position -= 0.43f;
-        test[4] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        test[4] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
         test[4].transform.parent = parentEmailUI.transform;
         test[4].transform.localPosition = new Vector3(-0.16f, position, -1f);
         test[4].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -311,7 +311,7 @@ public class UIManager : MonoBehaviour
     {
         if (position == 0.67f)
         {
-            test[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+            test[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
             test[0].transform.parent = parentEmailUI.transform;
             test[0].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
             test[0].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -324,7 +324,7 @@ public class UIManager : MonoBehaviour
         } else
         {
             position -= 0.43f;
-            test[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+            test[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
             test[0].transform.parent = parentEmailUI.transform;
             test[0].transform.localPosition = new Vector3(-0.16f, position, -1f);
             test[0].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -335,7 +335,7 @@ public class UIManager : MonoBehaviour
         }
 
         position -= 0.43f;
-        test[1] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        test[1] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
         test[1].transform.parent = parentEmailUI.transform;
         test[1].transform.localPosition = new Vector3(-0.16f, position, -1f);
         test[1].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -345,7 +345,7 @@ public class UIManager : MonoBehaviour
         test[1].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("M");
 
         position -= 0.43f;
-        test[2] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        test[2] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
         test[2].transform.parent = parentEmailUI.transform;
         test[2].transform.localPosition = new Vector3(-0.16f, position, -1f);
         test[2].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
@@ -412,13 +412,13 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void initZeyaContent()
     {
-        zWinLeft = Instantiate(zVids, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        zWinLeft = Instantiate(zVids, new Vector3(0, 0, -1), Quaternion.identity);
         zWinLeft.GetComponent<zeyaVideoWin>().currentVideo(0, GameManager.that.soldBool[0], GameManager.that.equipBool[0], true);
         zWinLeft.transform.parent = zParentLeft.transform;
         zWinLeft.transform.localPosition = new Vector3(-1.102f, 0f, -0.5f);
         zWinLeft.transform.localScale = new Vector3(1f, 1f, 1f);
         
-        zWinRight = Instantiate(zVids, new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        zWinRight = Instantiate(zVids, new Vector3(0, 0, -1), Quaternion.identity);
         zWinRight.GetComponent<zeyaVideoWin>().currentVideo(1, GameManager.that.soldBool[1], GameManager.that.equipBool[1], false);
         zWinRight.transform.parent = zParentRight.transform;
         zWinRight.transform.localPosition = new Vector3(-1.102f, 0f, -0.5f);

@@ -101,7 +101,7 @@ public class VideoManager : MonoBehaviour
     {
         // Each show method replaces currentVideo without destroying the old one, so videoDestroyer
         // must run first.
-        currentVideo = Instantiate(video[vID], new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        currentVideo = Instantiate(video[vID], new Vector3(0, 0, -1), Quaternion.identity);
         currentVideo.transform.parent = monitor.transform;
         currentVideo.transform.localPosition = new Vector3(0, 0, -1f);
         currentVideo.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -109,7 +109,7 @@ public class VideoManager : MonoBehaviour
 
     public void showOtherVideo(int vID)
     {
-        currentVideo = Instantiate(otherVideo[vID], new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        currentVideo = Instantiate(otherVideo[vID], new Vector3(0, 0, -1), Quaternion.identity);
         currentVideo.transform.parent = monitor.transform;
         currentVideo.transform.localPosition = new Vector3(0, 0, -1f);
         currentVideo.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -117,7 +117,7 @@ public class VideoManager : MonoBehaviour
 
     public void showNonWorkVideo(int vID)
     {
-        currentVideo = Instantiate(nonWorkVideo[vID], new Vector3(0, 0, -1), Quaternion.identity) as GameObject;
+        currentVideo = Instantiate(nonWorkVideo[vID], new Vector3(0, 0, -1), Quaternion.identity);
         currentVideo.transform.parent = monitor.transform;
         currentVideo.transform.localPosition = new Vector3(0, 0, -1f);
         currentVideo.transform.localScale = new Vector3(1f, 1f, 1f);
