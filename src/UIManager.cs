@@ -26,8 +26,8 @@ public class UIManager : MonoBehaviour
     /// </summary>
     private GameObject emailContent;
     /// <summary>
-    /// Highest index filled in test for the current level: 2, 4 or 6. Loops over test run from 0
-    /// through this value.
+    /// Highest index filled in emails for the current level: 2, 4 or 6. Loops over emails run from
+    /// 0 through this value.
     /// </summary>
     private int emailID;
     public bool initiateEmail;
@@ -60,7 +60,7 @@ public class UIManager : MonoBehaviour
     /// Seven slots hold every email of the three levels: 0-2 level one, 3-4 level two, 5-6 level
     /// three.
     /// </summary>
-    private GameObject[] test = new GameObject[7];
+    private GameObject[] emails = new GameObject[7];
 
     public static UIManager that;
     // Start is called before the first frame update
@@ -138,18 +138,18 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys emails 0 through emailID. It checks only test[0], so it relies on every slot up to
+    /// Destroys emails 0 through emailID. It checks only emails[0], so it relies on every slot up to
     /// emailID having been filled by the same build.
     /// </summary>
     public void emailButtonsDestoyer()
     {
-        if (test[0] != null)
+        if (emails[0] != null)
         {
             // With emailID 6 this removes seven objects, with 2 only three.
             for (int a = 0; a < emailID + 1; a++)
             {
                 Debug.Log("destroyed email");
-                Destroy(test[a].gameObject);
+                Destroy(emails[a].gameObject);
             }
             emailArrows.SetActive(false);
         }
@@ -220,39 +220,39 @@ public class UIManager : MonoBehaviour
         // a newer level already sits above.
         if (position == 0.67f)
         {
-            test[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-            test[5].transform.parent = parentEmailUI.transform;
-            test[5].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
-            test[5].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-            test[5].transform.gameObject.GetComponent<emailObject>().setID(5);
-            test[5].transform.gameObject.GetComponent<emailObject>().setRed();
-            test[5].transform.gameObject.GetComponent<emailObject>().setSubject("Check the budget");
-            test[5].transform.gameObject.GetComponent<emailObject>().setSenderWord("L");
+            emails[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+            emails[5].transform.parent = parentEmailUI.transform;
+            emails[5].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
+            emails[5].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+            emails[5].transform.gameObject.GetComponent<emailObject>().setID(5);
+            emails[5].transform.gameObject.GetComponent<emailObject>().setRed();
+            emails[5].transform.gameObject.GetComponent<emailObject>().setSubject("Check the budget");
+            emails[5].transform.gameObject.GetComponent<emailObject>().setSenderWord("L");
 
             indexMax = 5;
         }
         else
         {
             position -= 0.43f;
-            test[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-            test[5].transform.parent = parentEmailUI.transform;
-            test[5].transform.localPosition = new Vector3(-0.16f, position, -1f);
-            test[5].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-            test[5].transform.gameObject.GetComponent<emailObject>().setID(5);
-            test[5].transform.gameObject.GetComponent<emailObject>().setRed();
-            test[5].transform.gameObject.GetComponent<emailObject>().setSubject("Check the budget");
-            test[5].transform.gameObject.GetComponent<emailObject>().setSenderWord("S");
+            emails[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+            emails[5].transform.parent = parentEmailUI.transform;
+            emails[5].transform.localPosition = new Vector3(-0.16f, position, -1f);
+            emails[5].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+            emails[5].transform.gameObject.GetComponent<emailObject>().setID(5);
+            emails[5].transform.gameObject.GetComponent<emailObject>().setRed();
+            emails[5].transform.gameObject.GetComponent<emailObject>().setSubject("Check the budget");
+            emails[5].transform.gameObject.GetComponent<emailObject>().setSenderWord("S");
 
         }
         position -= 0.43f;
-        test[6] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-        test[6].transform.parent = parentEmailUI.transform;
-        test[6].transform.localPosition = new Vector3(-0.16f, position, -1f);
-        test[6].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-        test[6].transform.gameObject.GetComponent<emailObject>().setID(6);
-        test[6].transform.gameObject.GetComponentInChildren<emailObject>().setGreen();
-        test[6].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("Follow your plan");
-        test[6].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("I");
+        emails[6] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+        emails[6].transform.parent = parentEmailUI.transform;
+        emails[6].transform.localPosition = new Vector3(-0.16f, position, -1f);
+        emails[6].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+        emails[6].transform.gameObject.GetComponent<emailObject>().setID(6);
+        emails[6].transform.gameObject.GetComponentInChildren<emailObject>().setGreen();
+        emails[6].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("Follow your plan");
+        emails[6].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("I");
 
         // Set before emailLevelTwo so its "!= 6" check keeps 6 as the highest index.
         emailID = 6;
@@ -264,38 +264,38 @@ public class UIManager : MonoBehaviour
     {
         if (position == 0.67f)
         {
-            test[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-            test[3].transform.parent = parentEmailUI.transform;
-            test[3].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
-            test[3].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-            test[3].transform.gameObject.GetComponent<emailObject>().setID(3);
-            test[3].transform.gameObject.GetComponent<emailObject>().setRed();
-            test[3].transform.gameObject.GetComponent<emailObject>().setSubject("Your first job !!!");
-            test[3].transform.gameObject.GetComponent<emailObject>().setSenderWord("L");
+            emails[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+            emails[3].transform.parent = parentEmailUI.transform;
+            emails[3].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
+            emails[3].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+            emails[3].transform.gameObject.GetComponent<emailObject>().setID(3);
+            emails[3].transform.gameObject.GetComponent<emailObject>().setRed();
+            emails[3].transform.gameObject.GetComponent<emailObject>().setSubject("Your first job !!!");
+            emails[3].transform.gameObject.GetComponent<emailObject>().setSenderWord("L");
 
             indexMax = 3;
         }
         else {
             position -= 0.43f;
-            test[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-            test[3].transform.parent = parentEmailUI.transform;
-            test[3].transform.localPosition = new Vector3(-0.16f, position, -1f);
-            test[3].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-            test[3].transform.gameObject.GetComponent<emailObject>().setID(3);
-            test[3].transform.gameObject.GetComponent<emailObject>().setRed();
-            test[3].transform.gameObject.GetComponent<emailObject>().setSubject("Your first job !!!");
-            test[3].transform.gameObject.GetComponent<emailObject>().setSenderWord("L");
+            emails[3] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+            emails[3].transform.parent = parentEmailUI.transform;
+            emails[3].transform.localPosition = new Vector3(-0.16f, position, -1f);
+            emails[3].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+            emails[3].transform.gameObject.GetComponent<emailObject>().setID(3);
+            emails[3].transform.gameObject.GetComponent<emailObject>().setRed();
+            emails[3].transform.gameObject.GetComponent<emailObject>().setSubject("Your first job !!!");
+            emails[3].transform.gameObject.GetComponent<emailObject>().setSenderWord("L");
         }
 
         position -= 0.43f;
-        test[4] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-        test[4].transform.parent = parentEmailUI.transform;
-        test[4].transform.localPosition = new Vector3(-0.16f, position, -1f);
-        test[4].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-        test[4].transform.gameObject.GetComponent<emailObject>().setID(4);
-        test[4].transform.gameObject.GetComponentInChildren<emailObject>().setGreen();
-        test[4].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("Avoid it...");
-        test[4].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("E");
+        emails[4] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+        emails[4].transform.parent = parentEmailUI.transform;
+        emails[4].transform.localPosition = new Vector3(-0.16f, position, -1f);
+        emails[4].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+        emails[4].transform.gameObject.GetComponent<emailObject>().setID(4);
+        emails[4].transform.gameObject.GetComponentInChildren<emailObject>().setGreen();
+        emails[4].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("Avoid it...");
+        emails[4].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("E");
 
         // Leaves 6 intact when called from level three; only a direct level-two build sets 4.
         if (emailID != 6)
@@ -311,48 +311,48 @@ public class UIManager : MonoBehaviour
     {
         if (position == 0.67f)
         {
-            test[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-            test[0].transform.parent = parentEmailUI.transform;
-            test[0].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
-            test[0].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-            test[0].transform.gameObject.GetComponent<emailObject>().setID(0);
-            test[0].transform.gameObject.GetComponent<emailObject>().setRed();
-            test[0].transform.gameObject.GetComponent<emailObject>().setSubject("Welcome to N,S,F&W");
-            test[0].transform.gameObject.GetComponent<emailObject>().setSenderWord("H");
+            emails[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+            emails[0].transform.parent = parentEmailUI.transform;
+            emails[0].transform.localPosition = new Vector3(-0.16f, 0.67f, -1f);
+            emails[0].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+            emails[0].transform.gameObject.GetComponent<emailObject>().setID(0);
+            emails[0].transform.gameObject.GetComponent<emailObject>().setRed();
+            emails[0].transform.gameObject.GetComponent<emailObject>().setSubject("Welcome to N,S,F&W");
+            emails[0].transform.gameObject.GetComponent<emailObject>().setSenderWord("H");
 
             indexMax = 0;
         } else
         {
             position -= 0.43f;
-            test[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-            test[0].transform.parent = parentEmailUI.transform;
-            test[0].transform.localPosition = new Vector3(-0.16f, position, -1f);
-            test[0].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-            test[0].transform.gameObject.GetComponent<emailObject>().setID(0);
-            test[0].transform.gameObject.GetComponent<emailObject>().setRed();
-            test[0].transform.gameObject.GetComponent<emailObject>().setSubject("Welcome to N,S,F&W");
-            test[0].transform.gameObject.GetComponent<emailObject>().setSenderWord("H");
+            emails[0] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+            emails[0].transform.parent = parentEmailUI.transform;
+            emails[0].transform.localPosition = new Vector3(-0.16f, position, -1f);
+            emails[0].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+            emails[0].transform.gameObject.GetComponent<emailObject>().setID(0);
+            emails[0].transform.gameObject.GetComponent<emailObject>().setRed();
+            emails[0].transform.gameObject.GetComponent<emailObject>().setSubject("Welcome to N,S,F&W");
+            emails[0].transform.gameObject.GetComponent<emailObject>().setSenderWord("H");
         }
 
         position -= 0.43f;
-        test[1] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-        test[1].transform.parent = parentEmailUI.transform;
-        test[1].transform.localPosition = new Vector3(-0.16f, position, -1f);
-        test[1].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-        test[1].transform.gameObject.GetComponent<emailObject>().setID(1);
-        test[1].transform.gameObject.GetComponentInChildren<emailObject>().setGreen();
-        test[1].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("You can do it!!");
-        test[1].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("M");
+        emails[1] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+        emails[1].transform.parent = parentEmailUI.transform;
+        emails[1].transform.localPosition = new Vector3(-0.16f, position, -1f);
+        emails[1].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+        emails[1].transform.gameObject.GetComponent<emailObject>().setID(1);
+        emails[1].transform.gameObject.GetComponentInChildren<emailObject>().setGreen();
+        emails[1].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("You can do it!!");
+        emails[1].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("M");
 
         position -= 0.43f;
-        test[2] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
-        test[2].transform.parent = parentEmailUI.transform;
-        test[2].transform.localPosition = new Vector3(-0.16f, position, -1f);
-        test[2].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
-        test[2].transform.gameObject.GetComponent<emailObject>().setID(2);
-        test[2].transform.gameObject.GetComponentInChildren<emailObject>().setRed();
-        test[2].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("How to use Cherry");
-        test[2].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("I");
+        emails[2] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
+        emails[2].transform.parent = parentEmailUI.transform;
+        emails[2].transform.localPosition = new Vector3(-0.16f, position, -1f);
+        emails[2].transform.localScale = new Vector3(0.936f, 0.936f, 1f);
+        emails[2].transform.gameObject.GetComponent<emailObject>().setID(2);
+        emails[2].transform.gameObject.GetComponentInChildren<emailObject>().setRed();
+        emails[2].transform.gameObject.GetComponentInChildren<emailObject>().setSubject("How to use Cherry");
+        emails[2].transform.gameObject.GetComponentInChildren<emailObject>().setSenderWord("I");
 
         // Only raised when no higher level set emailID first.
         if (emailID == 0)
@@ -368,7 +368,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void moveUp()
     {
-        if (test[indexMax].transform.localPosition.y <= 0.68f && test[indexMax].transform.localPosition.y >= 0.66f)
+        if (emails[indexMax].transform.localPosition.y <= 0.68f && emails[indexMax].transform.localPosition.y >= 0.66f)
         {
             upEmailBut.that.GetComponent<AudioSource>().Play();
         }
@@ -378,8 +378,8 @@ public class UIManager : MonoBehaviour
             // Emails are re-enabled for clicking after each shift.
             for (int a = 0; a <= emailID; a++)
             {
-                test[a].transform.localPosition = new Vector3(-0.16f, test[a].transform.localPosition.y - 0.43f, -1f);
-                test[a].GetComponent<emailObject>().setColliderEmail(true);
+                emails[a].transform.localPosition = new Vector3(-0.16f, emails[a].transform.localPosition.y - 0.43f, -1f);
+                emails[a].GetComponent<emailObject>().setColliderEmail(true);
             }
         }
         
@@ -391,15 +391,15 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void moveDown()
     {
-        if (test[2].transform.localPosition.y <= -0.61f && test[2].transform.localPosition.y >= -0.63f || emailID == 2)
+        if (emails[2].transform.localPosition.y <= -0.61f && emails[2].transform.localPosition.y >= -0.63f || emailID == 2)
         {
             upEmailBut.that.GetComponent<AudioSource>().Play();
         } else {
             GameManager.that.clickSound();
             for (int a = 0; a <= emailID; a++)
             {
-                test[a].transform.localPosition = new Vector3(-0.16f, test[a].transform.localPosition.y + 0.43f, -1f);
-                test[a].GetComponent<emailObject>().setColliderEmail(true);
+                emails[a].transform.localPosition = new Vector3(-0.16f, emails[a].transform.localPosition.y + 0.43f, -1f);
+                emails[a].GetComponent<emailObject>().setColliderEmail(true);
             }
         }
         
