@@ -57,17 +57,15 @@ public class PeopleManager : MonoBehaviour
     /// The peopleID parameter is ignored; a random index 0 to 2 replaces id, so People must hold at
     /// least three entries.
     /// </summary>
-    private void shownPeople(int peopleID, int b){
+    private void shownPeople(int peopleID, int side){
         if(currentPeople == null){
-            int a = Random.Range(0,3);
-            
-            id = a;
+            id = Random.Range(0,3);
 
             // Parented after creation, then local position and scale reset so the character sits
             // at the spawn point, at z -1.
-            currentPeople = Instantiate(People[a], new Vector3(0,0,0), Quaternion.identity);
+            currentPeople = Instantiate(People[id], new Vector3(0,0,0), Quaternion.identity);
 
-            if(b == 2){
+            if(side == 2){
                 currentPeople.transform.parent = charShownPointLeft.transform;
             }else{
                 currentPeople.transform.parent = charShownPoint.transform;
