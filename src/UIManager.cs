@@ -117,20 +117,21 @@ public class UIManager : MonoBehaviour
         {
             if (level == 0)
             {
-                // 0.67 makes the first email built take the top slot and become indexMax.
-                emailLevelOne(0.67f);
+                // The top slot's position makes the first email built take that slot and become
+                // indexMax.
+                emailLevelOne(position);
                 emailArrows.SetActive(true);
                 initiateEmail = false;
             }
             if (level == 1)
             {
-                emailLevelTwo(0.67f);
+                emailLevelTwo(position);
                 emailArrows.SetActive(true);
                 initiateEmail = false;
             }
             if (level == 2)
             {
-                emailLevelThree(0.67f);
+                emailLevelThree(position);
                 emailArrows.SetActive(true);
                 initiateEmail = false;
             }
@@ -216,8 +217,8 @@ public class UIManager : MonoBehaviour
     /// </summary>
     private void emailLevelThree(float position)
     {
-        // Exact float compare works because callers pass the literal 0.67f; any other value means
-        // a newer level already sits above.
+        // Exact float compare works because callEmails passes the top slot's 0.67f unchanged; any
+        // other value means a newer level already sits above.
         if (position == 0.67f)
         {
             emails[5] = Instantiate(emailUI, new Vector3(0, 0, -1), Quaternion.identity);
