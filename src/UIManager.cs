@@ -427,7 +427,7 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Resets paging so the next initContentcall starts again at video 0.
+    /// Resets paging so the next initZeyaContent call starts again at video 0.
     /// </summary>
     public void destroyZeyaContent()
     {
